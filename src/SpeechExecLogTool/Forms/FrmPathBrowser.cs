@@ -204,7 +204,7 @@ namespace SpeechExecLogTool.Forms
               
                 // The preview is resolved from the trimmed text, so it matches what OK will
                 // validate.
-                txtResolvedPath.Text = SpeechExecLogTool.DataHandling.Helper.ResolvePath( txtPath.Text, m_appTye );
+                txtResolvedPath.Text = DataHandling.Helper.ResolvePath( txtPath.Text, m_appTye );
             }
             else
                 txtResolvedPath.Text = "";
@@ -309,7 +309,7 @@ namespace SpeechExecLogTool.Forms
             //
             // Check path before closing...
             //
-            string strTest = SpeechExecLogTool.DataHandling.Helper.ResolvePath( strPath, m_appTye );
+            string strTest = DataHandling.Helper.ResolvePath( strPath, m_appTye );
             // The resolved path is validated, but the unresolved text is what SelectedPath
             // returns. On failure the dialog stays open.
             if (!DataHandling.Helper.IsValidPath( strTest ))

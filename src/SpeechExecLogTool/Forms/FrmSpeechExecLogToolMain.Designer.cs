@@ -32,7 +32,7 @@ namespace SpeechExecLogTool.Forms {
 		private Infragistics.Win.UltraWinTabControl.UltraTabPageControl tpLicensing;
 		private System.Windows.Forms.Label lblLicFlexNetLicenseResetExplanation;
 		private System.Windows.Forms.Button btnApplyBackupSettings;
-		private SELogTool.DragonSettings.DragonOfflineBackup.Controls.DragonOfflineBackupSettingsView dragonOfflineBackupSettingsView;
+		private SELogTool.DragonSettings.DragonOfflineBackup.Controls.DragonOfflineBackupPerApplicationSettingsView dragonOfflineBackupSettingsView;
 		
 		/// <summary>
 		/// Disposes the resources used by the form.
@@ -117,7 +117,7 @@ namespace SpeechExecLogTool.Forms {
 			this.btnClose = new System.Windows.Forms.Button();
 			this.tabMain = new Infragistics.Win.UltraWinTabControl.UltraTabControl();
 			this.ultraTabSharedControlsPage2 = new Infragistics.Win.UltraWinTabControl.UltraTabSharedControlsPage();
-			this.dragonOfflineBackupSettingsView = new SELogTool.DragonSettings.DragonOfflineBackup.Controls.DragonOfflineBackupSettingsView();
+			this.dragonOfflineBackupSettingsView = new SELogTool.DragonSettings.DragonOfflineBackup.Controls.DragonOfflineBackupPerApplicationSettingsView();
 			this.tabSEComponents.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.grpBrowseSELogDir)).BeginInit();
 			this.grpBrowseSELogDir.SuspendLayout();

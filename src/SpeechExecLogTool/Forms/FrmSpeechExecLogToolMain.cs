@@ -331,7 +331,7 @@ namespace SpeechExecLogTool.Forms {
 				
 				if (subComponentRow != null) {
 					
-					if (LogComponentHelper.GetLogLevelFromString(subComponentRow.C_LogLevel, enLogLevel.Off) == enLogLevel.Off && 
+					if (LogComponentHelper.GetLogLevelFromString(subComponentRow.C_LogLevel, enLogLevel.Off) != enLogLevel.Off && 
 					    !DriverIniHelper.IsValidDriverLogPath(subComponentRow.C_ComponentName, subComponentRow.C_LogFilePath)) {
 
 						isValid = false;
