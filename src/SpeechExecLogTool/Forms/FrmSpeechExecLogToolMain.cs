@@ -875,7 +875,7 @@ namespace SpeechExecLogTool.Forms {
 				
 				// Only a child path with a backslash after the first character is split. Example:
 				// c:\logs\drv.log gives folder c:\logs and file drv.log. Otherwise the whole text
-				// is taken as the folder, and a default file name is used.
+				// is taken as the folder; a child then gets a default file name, a parent none.
 				if (cell.Row.Band.ParentBand != null && idx > 0) {
 					// we have a sub-level row
 					logFileName = currentLogPath.Substring(idx + 1);
@@ -884,7 +884,8 @@ namespace SpeechExecLogTool.Forms {
 				else {
 					currentLogFilePath = currentLogPath;
 					// we have to obtain a default log file name
-					logFileName = GetLogFileNameForDriverSubComponentRow(e.Cell.Row);
+					if (cell.Row.Band.ParentBand != null)
+						logFileName = GetLogFileNameForDriverSubComponentRow(e.Cell.Row);
 				}
 				
 				Boolean logPathIsExisting = false;
