@@ -36,7 +36,7 @@ namespace Installation
             RegisterDriver("DeviceDriver", "UsbService", "HidDriver");
 
             // The msinfo32 stand-in lies in stubs/bin; this program runs from stubs/Installation/bin/<configuration>/net48.
-            string msinfo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "bin", "msinfo32"));
+            string msinfo = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(Program).Assembly.Location), "..", "..", "..", "..", "bin", "msinfo32"));
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Shared Tools\Msinfo"))
                 key.SetValue("Path", msinfo);
             return 0;
