@@ -259,7 +259,7 @@ namespace SpeechExecLogTool.DataHandling {
         /// <returns>True, if all files were zipped; false, if aborted</returns>
         public static Boolean ZipFiles(LogFileInfo[] files, String zipName, IProgressCallback progress) {
 
-            Boolean completed = false;
+            Boolean aborted = false;
 
             try {
                 progress.Begin(0, files.Length);
@@ -269,8 +269,10 @@ namespace SpeechExecLogTool.DataHandling {
 
                     for (Int32 i = 0; i < files.Length; i++) {
 
-                        if (progress.IsAborting)
+                        if (progress.IsAborting) {
+                            aborted = true;
                             return false;
+                        }
 
                         String entryName = GetFileName(files[i].FilePath);
                         if (!String.IsNullOrEmpty(files[i].FolderName))
@@ -285,12 +287,11 @@ namespace SpeechExecLogTool.DataHandling {
                     }
                 }
 
-                completed = true;
                 return true;
             }
             finally {
-                // an aborted or failed zip is not left behind
-                if (!completed)
+                // an aborted zip is not left behind
+                if (aborted)
                     DeleteFileSafe(zipName);
 
                 progress.End();
