@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 using Microsoft.Win32;
@@ -47,6 +48,15 @@ namespace Tests
 
             Main("-dragonofflinebackup", "SETrans", "5");
             Assert.Equal(5, Days("SETrans"));
+            Ui.Run(() =>
+            {
+                using (FrmSpeechExecLogToolMain form = new FrmSpeechExecLogToolMain())
+                {
+                    Env.Call(form, "FrmSpeechExecLogToolMain_Load", null, EventArgs.Empty);
+                    UltraComboEditor apps = (UltraComboEditor)Env.Field(form, "cbInstalledApplications");
+                    Assert.Equal(new object[] { "SEDict", "SEETrans" }, apps.Items.Cast<Infragistics.Win.ValueListItem>().Select(item => item.DataValue));
+                }
+            });
         }
 
         [Fact]

@@ -85,6 +85,12 @@ namespace Tests
                     Assert.Equal(@"%SPEXECAPPDATA%\Logs\SEETrans\%EXEFILENAME%.log", ((Control)Env.Field(form, "txtBrowseSELogDir")).Text);
                     string appData = Path.Combine(Env.Install, "appdata", "Zentevik Speech", "SpeechExec");
                     Assert.Equal(appData + @"\Logs\SEETrans\SEETrans.log", ((Control)Env.Field(form, "lblResolvedPathValue")).Text);
+
+                    // the layout stays: level list, hidden columns, a level picked on a parent goes to its children
+                    Assert.Equal(4, se.DisplayLayout.Bands[1].Columns[LEVEL].ValueList.ItemCount);
+                    Assert.True(se.DisplayLayout.Bands[1].Columns["C_Locked"].Hidden && se.DisplayLayout.Bands[1].Columns["C_ParentComponentName"].Hidden);
+                    Env.Call(se, "PickListItem", se.Rows[1].Cells[LEVEL], "Error");
+                    Assert.Equal(new object[] { "Error", "Error" }, se.Rows[1].ChildBands[0].Rows.Select(r => r.Cells[LEVEL].Value));
                 }
             });
             Assert.Empty(Ui.Messages);

@@ -9,12 +9,12 @@ namespace Infragistics.Win.Misc
     /// <summary>
     /// Where a group box shows its header (kept without effect).
     /// </summary>
-    public enum GroupBoxHeaderPosition { Default, TopInsideBorder }
+    public enum GroupBoxHeaderPosition { TopInsideBorder }
 
     /// <summary>
     /// Look of a group box (kept without effect).
     /// </summary>
-    public enum GroupBoxViewStyle { Default, Office2003, Office2007 }
+    public enum GroupBoxViewStyle { Office2003, Office2007 }
 
     /// <summary>
     /// A button showing its Text and the Image of its Appearance.

@@ -87,7 +87,10 @@ namespace Infragistics.Win.UltraWinGrid
             get { return m_layout; }
         }
 
-        /// <summary>The bound DataSet; setting it binds again.</summary>
+        /// <summary>
+        /// The bound DataSet; setting it binds again. Bands and columns whose keys match keep
+        /// their settings.
+        /// </summary>
         public object DataSource
         {
             get { return m_dataSource; }
@@ -349,6 +352,7 @@ namespace Infragistics.Win.UltraWinGrid
         /// </summary>
         private void Bind()
         {
+            List<UltraGridBand> oldBands = new List<UltraGridBand>(m_layout.Bands.List);
             this.Unbind();
 
             DataSet dataSet = m_dataSource as DataSet;
@@ -372,6 +376,14 @@ namespace Infragistics.Win.UltraWinGrid
 
             if (table != null)
                 this.AddBand(table, null, null);
+
+            // bands and columns whose keys match keep their settings
+            foreach (UltraGridBand band in m_layout.Bands)
+            {
+                UltraGridBand oldBand = oldBands.Find(b => b.Key == band.Key);
+                if (oldBand != null)
+                    band.CopyFrom(oldBand);
+            }
 
             m_bandZeroRows = new RowsCollection(this, (m_layout.Bands.Count > 0) ? m_layout.Bands[0] : null, null);
             this.InvalidateView();
@@ -678,7 +690,7 @@ namespace Infragistics.Win.UltraWinGrid
         private void RaiseAfterSelectChange()
         {
             if (this.AfterSelectChange != null)
-                this.AfterSelectChange(this, new AfterSelectChangeEventArgs(typeof(UltraGridRow)));
+                this.AfterSelectChange(this, new AfterSelectChangeEventArgs());
         }
 
         /// <summary>

@@ -17,22 +17,22 @@ namespace Infragistics.Win.UltraWinGrid
     /// <summary>
     /// Sizing of the columns to the grid's width.
     /// </summary>
-    public enum AutoFitStyle { None, ResizeAllColumns, ExtendLastColumn }
+    public enum AutoFitStyle { ResizeAllColumns, ExtendLastColumn }
 
     /// <summary>
     /// Moving of columns (kept without effect).
     /// </summary>
-    public enum AllowColMoving { Default, NotAllowed }
+    public enum AllowColMoving { NotAllowed }
 
     /// <summary>
     /// Swapping of columns (kept without effect).
     /// </summary>
-    public enum AllowColSwapping { Default, NotAllowed }
+    public enum AllowColSwapping { NotAllowed }
 
     /// <summary>
     /// When a cell's button shows (it always shows here).
     /// </summary>
-    public enum ButtonDisplayStyle { Default, Always }
+    public enum ButtonDisplayStyle { Always }
 
     /// <summary>
     /// What a click on a cell does: RowSelect selects the row and does not edit.
@@ -47,22 +47,22 @@ namespace Infragistics.Win.UltraWinGrid
     /// <summary>
     /// What a click on a column header does (kept without effect).
     /// </summary>
-    public enum HeaderClickAction { Default, Select, SortMulti }
+    public enum HeaderClickAction { Select, SortMulti }
 
     /// <summary>
     /// Scrolling limit (kept without effect).
     /// </summary>
-    public enum ScrollBounds { Default, ScrollToFill }
+    public enum ScrollBounds { ScrollToFill }
 
     /// <summary>
     /// Scrolling style (kept without effect).
     /// </summary>
-    public enum ScrollStyle { Default, Immediate }
+    public enum ScrollStyle { Immediate }
 
     /// <summary>
     /// Selection type (kept without effect).
     /// </summary>
-    public enum SelectType { Default, None }
+    public enum SelectType { None }
 
     /// <summary>
     /// Whether DataRow errors are shown: CellsOnly shows the column errors in their cells,
@@ -73,12 +73,12 @@ namespace Infragistics.Win.UltraWinGrid
     /// <summary>
     /// Tab key behaviour (kept without effect).
     /// </summary>
-    public enum TabNavigation { Default, NextControl }
+    public enum TabNavigation { NextControl }
 
     /// <summary>
     /// When edits are written to the data source (edits are written at once here).
     /// </summary>
-    public enum UpdateMode { Default, OnRowChangeOrLostFocus }
+    public enum UpdateMode { OnRowChangeOrLostFocus }
 
     /// <summary>
     /// Handler of the grid's cell events.
@@ -112,17 +112,6 @@ namespace Infragistics.Win.UltraWinGrid
     /// </summary>
     public class AfterSelectChangeEventArgs : EventArgs
     {
-        /// <summary>
-        /// Creates the arguments.
-        /// </summary>
-        /// <param name="type">Type of the selected objects, e.g. UltraGridRow</param>
-        public AfterSelectChangeEventArgs(Type type)
-        {
-            this.Type = type;
-        }
-
-        /// <summary>Type of the selected objects.</summary>
-        public Type Type { get; private set; }
     }
 
     /// <summary>
@@ -218,13 +207,13 @@ namespace Infragistics.Win.UltraWinGrid
         }
 
         /// <summary>
-        /// Copies every public settable property from source to dest.
+        /// Copies every property with a public setter from source to dest.
         /// </summary>
-        private static void CopySettableProperties(object source, object dest)
+        internal static void CopySettableProperties(object source, object dest)
         {
             foreach (PropertyInfo property in dest.GetType().GetProperties())
             {
-                if (property.CanWrite)
+                if (property.GetSetMethod() != null)
                     property.SetValue(dest, property.GetValue(source, null), null);
             }
         }
@@ -420,6 +409,23 @@ namespace Infragistics.Win.UltraWinGrid
                 this.Layout.Grid.InvalidateView();
             }
         }
+
+        /// <summary>
+        /// Copies the settings of the band and of its columns whose keys match from the source.
+        /// </summary>
+        internal void CopyFrom(UltraGridBand source)
+        {
+            m_colHeadersVisible = source.ColHeadersVisible;
+            foreach (UltraGridColumn column in m_columns)
+            {
+                UltraGridColumn sourceColumn = source.Columns.List.Find(c => c.Key == column.Key);
+                if (sourceColumn != null)
+                {
+                    UltraGridLayout.CopySettableProperties(sourceColumn, column);
+                    column.Header.Caption = sourceColumn.Header.Caption;
+                }
+            }
+        }
     }
 
     /// <summary>
@@ -428,18 +434,6 @@ namespace Infragistics.Win.UltraWinGrid
     public class ColumnsCollection : IEnumerable<UltraGridColumn>
     {
         private readonly List<UltraGridColumn> m_columns = new List<UltraGridColumn>();
-
-        /// <summary>Number of columns.</summary>
-        public int Count
-        {
-            get { return m_columns.Count; }
-        }
-
-        /// <summary>Column at the index.</summary>
-        public UltraGridColumn this[int index]
-        {
-            get { return m_columns[index]; }
-        }
 
         /// <summary>Column of the key (the column name, in any case).</summary>
         public UltraGridColumn this[string key]
@@ -758,18 +752,6 @@ namespace Infragistics.Win.UltraWinGrid
             }
         }
 
-        /// <summary>Whether the row is in the grid's Selected.Rows.</summary>
-        public bool Selected
-        {
-            get { return this.Grid.Selected.Rows.Contains(this); }
-            set
-            {
-                if (value && !this.Selected)
-                    this.Grid.Selected.Rows.Add(this);
-                else if (!value && this.Selected)
-                    this.Grid.Selected.Rows.Remove(this);
-            }
-        }
     }
 
     /// <summary>
@@ -786,18 +768,6 @@ namespace Infragistics.Win.UltraWinGrid
         {
             foreach (UltraGridColumn column in row.Band.Columns)
                 m_cells.Add(new UltraGridCell(row, column));
-        }
-
-        /// <summary>Number of cells.</summary>
-        public int Count
-        {
-            get { return m_cells.Count; }
-        }
-
-        /// <summary>Cell at the column index.</summary>
-        public UltraGridCell this[int index]
-        {
-            get { return m_cells[index]; }
         }
 
         /// <summary>Cell of the column key (the column name, in any case).</summary>
@@ -929,12 +899,8 @@ namespace Infragistics.Win.UltraWinGrid
         /// </summary>
         internal UltraGridChildBand(UltraGridRow parentRow, UltraGridBand band)
         {
-            this.Band = band;
             m_rows = new RowsCollection(parentRow.Grid, band, parentRow);
         }
-
-        /// <summary>The band.</summary>
-        public UltraGridBand Band { get; private set; }
 
         /// <summary>The child rows.</summary>
         public RowsCollection Rows
@@ -1032,15 +998,6 @@ namespace Infragistics.Win.UltraWinGrid
         public bool Contains(UltraGridRow row)
         {
             return m_rows.Contains(row);
-        }
-
-        /// <summary>
-        /// Unselects the row.
-        /// </summary>
-        internal void Remove(UltraGridRow row)
-        {
-            m_rows.Remove(row);
-            m_grid.OnSelectionChangedInCode();
         }
 
         /// <summary>Enumerates a copy of the selected rows.</summary>

@@ -9,49 +9,49 @@ using System.Windows.Forms;
 namespace Infragistics.Win
 {
     /// <summary>
-    /// A true/false setting that may also be left at its default.
+    /// A true/false setting.
     /// </summary>
-    public enum DefaultableBoolean { Default, True, False }
+    public enum DefaultableBoolean { True, False }
 
     /// <summary>
     /// Style of an editor's drop-down (only DropDownList keeps the list closed to typing).
     /// </summary>
-    public enum DropDownStyle { Default, DropDown, DropDownList }
+    public enum DropDownStyle { DropDown, DropDownList }
 
     /// <summary>
     /// Gradient of a background (kept without effect).
     /// </summary>
-    public enum GradientStyle { Default, Vertical, Horizontal, Elliptical }
+    public enum GradientStyle { Vertical, Horizontal, Elliptical }
 
     /// <summary>
     /// Extent a gradient is drawn over (kept without effect).
     /// </summary>
-    public enum GradientAlignment { Default, Element }
+    public enum GradientAlignment { Element }
 
     /// <summary>
     /// Horizontal alignment of an image or text.
     /// </summary>
-    public enum HAlign { Default, Center }
+    public enum HAlign { Center }
 
     /// <summary>
     /// Look of the column headers (kept without effect).
     /// </summary>
-    public enum HeaderStyle { Default, WindowsXPCommand }
+    public enum HeaderStyle { WindowsXPCommand }
 
     /// <summary>
     /// How text too long for its element is cut (kept without effect).
     /// </summary>
-    public enum TextTrimming { Default, Character, EllipsisCharacter, EllipsisPathWithLineLimit, EllipsisWordWithLineLimit }
+    public enum TextTrimming { Character, EllipsisCharacter, EllipsisPathWithLineLimit, EllipsisWordWithLineLimit }
 
     /// <summary>
     /// Border of an element (kept without effect).
     /// </summary>
-    public enum UIElementBorderStyle { Default, Dotted, Solid }
+    public enum UIElementBorderStyle { Dotted, Solid }
 
     /// <summary>
     /// Look of a button (kept without effect).
     /// </summary>
-    public enum UIElementButtonStyle { Default, Borderless, PopupBorderless }
+    public enum UIElementButtonStyle { Borderless, PopupBorderless }
 
     /// <summary>
     /// Colours, image and font of an element. Only Image (on buttons) has an effect; the other

@@ -19,7 +19,7 @@ namespace SpeechExecLogTool.DataHandling {
         /// <summary>Application type.</summary>
         public SEApplicationType AppType { get; private set; }
 
-        /// <summary>True, if the application's registry key exists.</summary>
+        /// <summary>True, if the application's registry key holds its installation root SEERootDir.</summary>
         public Boolean IsInstalled { get; internal set; }
 
         /// <summary>Root folder of the SEE applications.</summary>
@@ -67,15 +67,15 @@ namespace SpeechExecLogTool.DataHandling {
         /// Reads the configuration of the specified application.
         /// </summary>
         /// <param name="appType">Application type</param>
-        /// <returns>Its configuration; IsInstalled is false when its key is missing</returns>
+        /// <returns>Its configuration; IsInstalled is false when its key or SEERootDir is missing</returns>
         public ApplicationInfo GetSpeechExecApplication(SEApplicationType appType) {
 
             ApplicationInfo appInfo = new ApplicationInfo(appType);
 
             using (RegistryKey key = Registry.LocalMachine.OpenSubKey(REGKEY_SPEECHEXEC_ROOT + appType.ToString())) {
                 if (key != null) {
-                    appInfo.IsInstalled = true;
                     appInfo.SEERootDir = key.GetValue("SEERootDir") as String;
+                    appInfo.IsInstalled = appInfo.SEERootDir != null;
                     appInfo.ConfigPathType = key.GetValue("ConfigPathType") as String;
                     appInfo.SysDefaultFile = key.GetValue("SysDefaultFile") as String;
                     appInfo.DictConfigFile = key.GetValue("DictConfigFile") as String;
