@@ -131,6 +131,16 @@ namespace Tests
             Assert.Equal("Off", DriverIniHelper.GetLogLevel(Ini("UsbService")));
             Assert.Equal("Off", DriverIniHelper.GetLogLevel(Ini("HidDriver")));
             Assert.Equal(0, App("Diagnostics"));
+
+            // with nothing installed there is nothing to apply
+            Env.Uninstall();
+            Ui.Clear();
+            Ui.Run(() =>
+            {
+                using (FrmSpeechExecLogToolMain form = Shown())
+                    Env.Call(form, "btnDisableAll_Click", Env.Field(form, "btnDisableAll"), EventArgs.Empty);
+            });
+            Assert.Equal(new[] { SELogToolStrings.MESSAGE_TEXT_NO_SE_APP_INSTALLED, SELogToolStrings.MESSAGE_WARNING_CLOSE_SE_APPLICATIONS }, Ui.Messages);
         }
 
         [Fact]

@@ -10,6 +10,7 @@ using Infragistics.Win.UltraWinGrid;
 using Microsoft.Win32;
 using SpeechExecLogTool.DataHandling;
 using SpeechExecLogTool.Forms;
+using SpeechExecLogTool.Forms.ProgressForms;
 using SpeechExecLogTool.Resources;
 using Xunit;
 
@@ -50,6 +51,21 @@ namespace Tests
                                 Assert.True((bool)Env.Call(form, "ZipLogFiles", zip));
                                 using (ZipArchive archive = new ZipArchive(File.OpenRead(zip)))
                                     zipped = archive.Entries.Select(entry => entry.FullName).ToArray();
+
+                                // Cancel pressed while the zip waits on a pipe: no package
+                                string pipe = Path.Combine(Env.Root, "t3-pipe.log"), cancelled = Path.Combine(Env.Root, "t3-cancelled.zip");
+                                System.Diagnostics.Process.Start("mkfifo", pipe).WaitForExit();
+                                Env.Call(form, "AddOnlyNewFilesToDS", (object)new[] { new LogFileInfo(pipe, ""), new LogFileInfo(zip, "") });
+                                Ui.OnDialog = progress =>
+                                {
+                                    if (!(progress is FrmProgressWindow))
+                                        return false;
+                                    ((Button)Env.Field(progress, "btnCancel")).PerformClick();
+                                    ThreadPool.QueueUserWorkItem(state => File.WriteAllText(pipe, "pipe\n"));
+                                    return true;
+                                };
+                                Assert.False((bool)Env.Call(form, "ZipLogFiles", cancelled));
+                                Assert.False(File.Exists(cancelled));
                             }
                             catch (Exception ex) { error = ex; }
                             finally { form.Close(); }

@@ -170,6 +170,7 @@ namespace SpeechExecLogTool.Forms
             //
             // Move focus to end of text without selecting text            
             //            
+            txtPath.SelectionStart = txtPath.Text.Length;
             txtPath.SelectionLength = 0;            
         }        
         

@@ -486,10 +486,11 @@ namespace SpeechExecLogTool.Forms
 				                  }, TaskScheduler.FromCurrentSynchronizationContext());
 				task.Start();
 				
-				// ShowDialog blocks here while the zip task runs on a worker thread;
-				// processSucceeded is read only after the dialog returns, so whatever closes the
-				// progress window decides when the result is taken.
+				// ShowDialog blocks here while the zip task runs on a worker thread; the task closes
+				// the progress window before it stores its result, so that result is read only once
+				// the task has ended.
 				DialogResult r = progressWindow.ShowDialog(this);
+				Task.WaitAny(task);
 			}
 
 			return processSucceeded;
@@ -543,6 +544,7 @@ namespace SpeechExecLogTool.Forms
 
 					m_bNowUpdated = true;
 					m_bChecked = !m_bChecked;
+					UpdateSendButtonEnabledState();
 				}
 			}
 		}

@@ -29,7 +29,8 @@ namespace SpeechExecLogTool.Forms {
 	/// </summary>
 	internal partial class FrmSpeechExecLogToolMain : System.Windows.Forms.Form {
 		
-		private DSLogTool m_dsSEModules;
+		// Empty until an application is selected, so that it is also there with none installed.
+		private DSLogTool m_dsSEModules = new DSLogTool();
 		
 		private DSLogTool m_dsDriverModules;
 
@@ -1421,9 +1422,10 @@ namespace SpeechExecLogTool.Forms {
                 {
                     try
                     {
-                        // The exit code is not checked, so the success message below follows any
-                        // launch that did not throw.
-                        this.startNewLogToolProcessAsElevated(wrapperCmd);
+                        // An instance that exits with a code other than Success saved nothing;
+                        // like a launch that throws, it gets the admin-rights message.
+                        if (this.startNewLogToolProcessAsElevated(wrapperCmd) != ReturnCode.Success)
+                            throw new ApplicationException();
                     }
                     catch 
                     {

@@ -68,8 +68,12 @@ namespace SpeechExecLogTool.DragonSettings.DragonOfflineBackup
       {
         if (keepBackupsForXDays > 0)
         {
-          Registry.LocalMachine.CreateSubKey(regKeyLM, true);
+          Registry.LocalMachine.CreateSubKey(regKeyLM, true).Close();
         }
+      }
+      else
+      {
+        keyLM.Close();
       }
 
       // Reopened so a key created just above is also available for writing.

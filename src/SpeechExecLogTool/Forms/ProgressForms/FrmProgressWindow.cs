@@ -347,8 +347,9 @@ namespace SpeechExecLogTool.Forms.ProgressForms
         private void DoCancelButtonVisible(bool visible)
         {
             // Height changes only on a real visibility change, so setting the same value twice
-            // does not grow or shrink the form again.
-            if (btnCancel.Visible != visible)
+            // does not grow or shrink the form again. The button's own Visible reads false while
+            // the form is hidden, so the state is kept in m_bCancelButtonVisible.
+            if (m_bCancelButtonVisible != visible)
             {
                 if(visible)
                 {
@@ -358,7 +359,7 @@ namespace SpeechExecLogTool.Forms.ProgressForms
                 {
                     Height -= _cancelButtonHeightAdjustingFactor;                        
                 }
-                btnCancel.Visible = visible;
+                btnCancel.Visible = m_bCancelButtonVisible = visible;
             }
         }
 
@@ -375,6 +376,7 @@ namespace SpeechExecLogTool.Forms.ProgressForms
         public const int SC_CLOSE = 0xF060;
         public const int WM_QUERYENDSESSION = 0x11;
         private bool m_bCancelButtonEnabled = true;
+        private bool m_bCancelButtonVisible = true;
         private int _cancelButtonHeightAdjustingFactor;
         private bool m_firstPaintOccured;
         private ManualResetEvent abortEvent = new ManualResetEvent (false);
@@ -475,7 +477,7 @@ namespace SpeechExecLogTool.Forms.ProgressForms
             if (m.Msg == WM_SYSCOMMAND)
             {
                 // user is trying to close the Form
-                if (m.WParam.ToInt32 () == SC_CLOSE)
+                if ((m.WParam.ToInt32 () & 0xFFF0) == SC_CLOSE)
                 {
                     // The close box and Alt+F4 are turned into an abort request; the form itself
                     // stays open until End.
