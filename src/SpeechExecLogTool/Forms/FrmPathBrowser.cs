@@ -18,7 +18,7 @@ namespace SpeechExecLogTool.Forms
         /// candidate folder exists, the last InitialDirectory carries over.
         /// </summary>
         private static SpeechExec.Core.UI.WinForms.Dialogs.FolderSelectDialog m_dlg = null;
-        private DataHandling.SEApplicationType m_appTye;
+        private DataHandling.SEApplicationType m_appType;
         private DataSets.DSVariables m_ds = null;
 
         private System.ComponentModel.IContainer components = null;
@@ -41,9 +41,9 @@ namespace SpeechExecLogTool.Forms
             InitializeComponent();
             // This must be set before Initialize, because CreateDataSet writes the application
             // type as the EXEFILENAME value.
-            m_appTye = appType;
+            m_appType = appType;
             Initialize();
-            // This runs last because TextChanged is already wired and uses m_appTye, so the
+            // This runs last because TextChanged is already wired and uses m_appType, so the
             // preview fills in as soon as the form is built.
             txtPath.Text = sInitialPath;
         }
@@ -78,7 +78,7 @@ namespace SpeechExecLogTool.Forms
 
             DataSets.DSVariables.T_VariableRow newVarExeFileForFolders = m_ds.T_Variable.NewT_VariableRow();
             newVarExeFileForFolders.C_ID = DataHandling.Helper.GetPathVariableWithPercentSigns( DataHandling.enPathVariable.EXEFILENAME );
-            newVarExeFileForFolders.C_Value = m_appTye.ToString();
+            newVarExeFileForFolders.C_Value = m_appType.ToString();
             m_ds.T_Variable.AddT_VariableRow( newVarExeFileForFolders );            
 
             // All three rows are marked unchanged, so the table holds no pending edits.
@@ -136,8 +136,8 @@ namespace SpeechExecLogTool.Forms
 
             // Percent signs and case are dropped for the lookup, so "%Temp%" and "temp" match the
             // same entry.
-            string strTest = (strVariable == null ? "" : strVariable.Trim().ToLower()).TrimStart( new char[] { '%' } ).TrimEnd( new char[] { '%' } );
-            DataHandling.enPathVariable pathVariable = DataHandling.Helper.GetPathVariableEnumFromString( strTest );
+            string strVariableName = (strVariable == null ? "" : strVariable.Trim().ToLower()).TrimStart( new char[] { '%' } ).TrimEnd( new char[] { '%' } );
+            DataHandling.enPathVariable pathVariable = DataHandling.Helper.GetPathVariableEnumFromString( strVariableName );
             // A name that maps to none of these cases leaves the path unchanged.
             switch(pathVariable)
             {
@@ -205,7 +205,7 @@ namespace SpeechExecLogTool.Forms
               
                 // The preview is resolved from the trimmed text, so it matches what OK will
                 // validate.
-                txtResolvedPath.Text = DataHandling.Helper.ResolvePath( txtPath.Text, m_appTye );
+                txtResolvedPath.Text = DataHandling.Helper.ResolvePath( txtPath.Text, m_appType );
             }
             else
                 txtResolvedPath.Text = "";
@@ -221,7 +221,7 @@ namespace SpeechExecLogTool.Forms
                 m_dlg.Title = SELogToolStrings.TEXT_SELECT_FOLDER_FOR_LOG_FILES;
             }
 
-            string strResolvedPath = DataHandling.Helper.ResolvePath( (txtPath.Text == null ? "" : txtPath.Text), m_appTye );
+            string strResolvedPath = DataHandling.Helper.ResolvePath( (txtPath.Text == null ? "" : txtPath.Text), m_appType );
             // A path that names a file is not a directory, so its parent folder is tried next. If
             // neither exists, InitialDirectory is left as it was.
             if (DataHandling.Helper.DirectoryExists( strResolvedPath ))
@@ -240,13 +240,11 @@ namespace SpeechExecLogTool.Forms
                 //
                 // Create full path with file name and extension
                 //
-                string strPath = null;
                 try
                 {
                     // The chosen folder always gets the EXEFILENAME placeholder plus ".log".
                     // Path.Combine throws on illegal path characters, which are reported below.
-                    strPath = Path.Combine( m_dlg.SelectedPath, (DataHandling.Helper.GetPathVariableWithPercentSigns( DataHandling.enPathVariable.EXEFILENAME ) + ".log") );
-                    txtPath.Text = strPath;
+                    txtPath.Text = Path.Combine( m_dlg.SelectedPath, (DataHandling.Helper.GetPathVariableWithPercentSigns( DataHandling.enPathVariable.EXEFILENAME ) + ".log") );
                 }
                 catch (Exception err)
                 {
@@ -268,16 +266,14 @@ namespace SpeechExecLogTool.Forms
         {            
             try
             {
-                MouseEventArgs ev = e as MouseEventArgs;
                 // Only left double-clicks act, and only when exactly one row is selected. Any
                 // exception is ignored, so a failed double-click does nothing.
-                if (ev != null && ev.Button != MouseButtons.Left)
+                if (e != null && e.Button != MouseButtons.Left)
                 {
                     return;
                 }
 
-                Infragistics.Win.UltraWinGrid.Selected selectedRows = null;
-                selectedRows = griVariables.Selected;
+                Infragistics.Win.UltraWinGrid.Selected selectedRows = griVariables.Selected;
                 if ( selectedRows == null || selectedRows.Rows.Count != 1)
                 {
                     return;
@@ -310,12 +306,12 @@ namespace SpeechExecLogTool.Forms
             //
             // Check path before closing...
             //
-            string strTest = DataHandling.Helper.ResolvePath( strPath, m_appTye );
+            string strResolvedPath = DataHandling.Helper.ResolvePath( strPath, m_appType );
             // The resolved path is validated, but the unresolved text is what SelectedPath
             // returns. On failure the dialog stays open.
-            if (!DataHandling.Helper.IsValidPath( strTest ))
+            if (!DataHandling.Helper.IsValidPath( strResolvedPath ))
             {
-                MessageBox.Show( this, string.Format( SELogToolStrings.MESSAGE_TEXT_INVALID_PATH, strTest ), 
+                MessageBox.Show( this, string.Format( SELogToolStrings.MESSAGE_TEXT_INVALID_PATH, strResolvedPath ), 
                                  SELogToolStrings.TEXT_ERROR, 
                                  MessageBoxButtons.OK, 
                                  MessageBoxIcon.Error );
