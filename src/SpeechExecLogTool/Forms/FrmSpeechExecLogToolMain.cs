@@ -432,8 +432,8 @@ namespace SpeechExecLogTool.Forms {
 			if (cell == null) 
 				return;
 			
-			// For a child edit, this is the edited child's full path, despite the variable name.
-			String parentLogFilePath = (cell.Text == null) ? "" : cell.Text;
+			// The parent's folder or, for a child edit, the edited child's full path.
+			String changedLogFilePath = (cell.Text == null) ? "" : cell.Text;
 			
 			// A parent row holds only a folder; each child holds folder plus file name. Example:
 			// parent set to C:\Logs with a child at C:\Old\drv.log gives C:\Logs\drv.log.
@@ -441,7 +441,7 @@ namespace SpeechExecLogTool.Forms {
 				// log file path of a parent row has been changed
 				// all of its child components' log file paths should be updated
 				
-				if (parentLogFilePath.Trim().ToLower() == SELogToolStrings.TEXT_MULTIPLE_PATH_SELECTIONS.Trim().ToLower())
+				if (changedLogFilePath.Trim().ToLower() == SELogToolStrings.TEXT_MULTIPLE_PATH_SELECTIONS.Trim().ToLower())
 				    return;
 				
 				if (cell.Row != null && cell.Row.ChildBands != null && cell.Row.ChildBands.Count > 0 && cell.Row.ChildBands[0] != null) {
@@ -465,7 +465,7 @@ namespace SpeechExecLogTool.Forms {
 								// The guard wraps only the assignment, so only this programmatic
 								// update is skipped by AfterCellUpdate.
 								m_driverGridCellBeingUpdate = logFilePathCell;
-								logFilePathCell.Value = Path.Combine(parentLogFilePath, subCompLogFileName);
+								logFilePathCell.Value = Path.Combine(changedLogFilePath, subCompLogFileName);
 								m_driverGridCellBeingUpdate = null;
 							}
 						}
@@ -500,7 +500,7 @@ namespace SpeechExecLogTool.Forms {
 										if (!String.IsNullOrEmpty(currentLogFilePath)) {
 											
 											if (Helper.GetDirectoryName(currentLogFilePath).Trim().ToLower() != 
-											    Helper.GetDirectoryName(parentLogFilePath).Trim().ToLower()) {
+											    Helper.GetDirectoryName(changedLogFilePath).Trim().ToLower()) {
 												
 												relativeDirectoryForChildCompsDiffers = true;
 											}
@@ -522,7 +522,7 @@ namespace SpeechExecLogTool.Forms {
 						parentLogFilePathCell.Value = SELogToolStrings.TEXT_MULTIPLE_PATH_SELECTIONS;
 					}
 					else {
-						parentLogFilePathCell.Value = Helper.GetDirectoryName(parentLogFilePath);
+						parentLogFilePathCell.Value = Helper.GetDirectoryName(changedLogFilePath);
 					}
 					m_driverGridCellBeingUpdate = null;
 				}
@@ -1092,10 +1092,10 @@ namespace SpeechExecLogTool.Forms {
                     else
                     {
                         //We fire off another instance of ourselves, with the same args as we would if running from command line.  This will have different elevation parameters.
-                        string sUse = String.Format("{0} {1} \"{2}\" \"{3}\" \"{4}\"", selAppType, chkDiagnostics.Checked && sender != null, this.txtBrowseSELogDir.Text, sSEDataSet, sDriverDataSet);
+                        string arguments = String.Format("{0} {1} \"{2}\" \"{3}\" \"{4}\"", selAppType, chkDiagnostics.Checked && sender != null, this.txtBrowseSELogDir.Text, sSEDataSet, sDriverDataSet);
                         try
                         {
-                            returnCode = startNewLogToolProcessAsElevated(sUse);
+                            returnCode = startNewLogToolProcessAsElevated(arguments);
                             // The settings were applied in another process, so the in-process
                             // SEAppLogInfo is set to the new folder here. This happens for any
                             // returned code.
@@ -1154,20 +1154,20 @@ namespace SpeechExecLogTool.Forms {
         /// Our way of driving the process elevation and getting a returned exit code of what happened
         /// </summary>
         /// <param name="arguments">arguments to pass to this exe, in the same format as would be for command line</param>
-        /// <returns>Returns the results from the instnace we fire off</returns>
+        /// <returns>Returns the results from the instance we fire off</returns>
         private ReturnCode startNewLogToolProcessAsElevated(string arguments)
         {
             //See https://msdn.microsoft.com/en-us/library/system.diagnostics.processstartinfo(v=vs.110).aspx
-            ProcessStartInfo mUse = new ProcessStartInfo();
-            mUse.UseShellExecute = true;
-            mUse.WorkingDirectory = System.Environment.CurrentDirectory;
-            mUse.FileName = System.Windows.Forms.Application.ExecutablePath;
-            mUse.Arguments = arguments;
+            ProcessStartInfo startInfo = new ProcessStartInfo();
+            startInfo.UseShellExecute = true;
+            startInfo.WorkingDirectory = System.Environment.CurrentDirectory;
+            startInfo.FileName = System.Windows.Forms.Application.ExecutablePath;
+            startInfo.Arguments = arguments;
             // "runas" asks Windows for elevation. The verb takes effect only with UseShellExecute
             // = true. If the user declines the prompt, Process.Start throws, and every caller
             // catches this to show MESSAGE_TEXT_ADMIN_RIGHTS_REQUIRED.
-            mUse.Verb = "runas";
-            using (Process launchedInstance = Process.Start(mUse))
+            startInfo.Verb = "runas";
+            using (Process launchedInstance = Process.Start(startInfo))
             {
                 // Blocks the UI thread until the elevated instance exits, because its exit code is
                 // the only result passed back.
@@ -1385,35 +1385,35 @@ namespace SpeechExecLogTool.Forms {
 
                     Func<DSDRAGONOFFLINEBACKUP.TRow, int> getRetentionPeriod = delegate(DSDRAGONOFFLINEBACKUP.TRow _row)
                     {
-                        int retensionPeriod = 0;
+                        int retentionPeriod = 0;
                         try
                         {
                             // Returns 0 when the row is null, backup is disabled, either field is
                             // DBNull, or reading throws.
                             if (_row != null && !_row.IsBackupEnabledNull() && !_row.IsKeepBackupsForXDaysNull() && _row.BackupEnabled)
                             {
-                                retensionPeriod = _row.KeepBackupsForXDays;
+                                retentionPeriod = _row.KeepBackupsForXDays;
                             }
                         }
                         catch 
                         {
                         }
-                        return retensionPeriod;
+                        return retentionPeriod;
                     };
 
                     if (settingsRow != null)
                     {
-                        int retensionPeriod = getRetentionPeriod(settingsRow);
+                        int retentionPeriod = getRetentionPeriod(settingsRow);
 
                         if (useMachineCfg)
                         {
-                            DSDragonOfflineBackupWrapper.SaveToRegistry(settingsRow.AppType, retensionPeriod);
+                            DSDragonOfflineBackupWrapper.SaveToRegistry(settingsRow.AppType, retentionPeriod);
                         }
                         else
                         {
                             // Example: two rows give "-dragonofflinebackup <AppType> 30 <AppType>
                             // 0", one type/days pair per row.
-                            wrapperCmd = wrapperCmd + " " + settingsRow.AppType + " " + retensionPeriod.ToString();
+                            wrapperCmd = wrapperCmd + " " + settingsRow.AppType + " " + retentionPeriod.ToString();
                         }
                     }
                 }
