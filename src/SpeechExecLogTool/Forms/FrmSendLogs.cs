@@ -335,9 +335,7 @@ namespace SpeechExecLogTool.Forms
 			if (string.IsNullOrEmpty(sLogFile))
 				return;
 
-			DSMailSend.T_LogFileRow row = null;
-
-			row = m_ds.T_LogFile.NewT_LogFileRow();
+			DSMailSend.T_LogFileRow row = m_ds.T_LogFile.NewT_LogFileRow();
 			row.C_Checked = true;
 			row.C_LogFilePath = sLogFile;
 			row.C_LogFileFolder = sLogFolder;
@@ -465,23 +463,16 @@ namespace SpeechExecLogTool.Forms
 				
 				// The continuation runs on the UI synchronization context captured here, so
 				// MessageBox.Show with this form as owner runs on the UI thread.
-				task.ContinueWith(t2 =>
+				task.ContinueWith(t =>
 				                  {
-					                  if (t2.IsFaulted)
+					                  if (t.IsFaulted)
 					                  {
-						                  t2.Exception.Handle(ex =>
-						                                      {
-							                                      MessageBox.Show(this,
-							                                                      ex.Message,
-							                                                      SELogToolStrings.
-								                                                      TEXT_ERROR,
-							                                                      MessageBoxButtons
-								                                                      .
-								                                                      OK,
-							                                                      MessageBoxIcon
-								                                                      .Error);
-							                                      return true;
-						                                      });
+						                  t.Exception.Handle(ex =>
+						                                     {
+							                                     MessageBox.Show(this, ex.Message, SELogToolStrings.TEXT_ERROR,
+							                                                     MessageBoxButtons.OK, MessageBoxIcon.Error);
+							                                     return true;
+						                                     });
 					                  }
 				                  }, TaskScheduler.FromCurrentSynchronizationContext());
 				task.Start();
@@ -489,7 +480,7 @@ namespace SpeechExecLogTool.Forms
 				// ShowDialog blocks here while the zip task runs on a worker thread; the task closes
 				// the progress window before it stores its result, so that result is read only once
 				// the task has ended.
-				DialogResult r = progressWindow.ShowDialog(this);
+				progressWindow.ShowDialog(this);
 				Task.WaitAny(task);
 			}
 
@@ -576,14 +567,14 @@ namespace SpeechExecLogTool.Forms
 
 			// Row was clicked (and we are clicking on the CheckBox cell)
 			// so toggle all selected rows' Select Column...
-			Infragistics.Win.UltraWinGrid.Selected selected2 = griLogFiles.Selected;
-			if (selected2 != null && selected2.Rows.Count > 0)
+			Infragistics.Win.UltraWinGrid.Selected selected = griLogFiles.Selected;
+			if (selected != null && selected.Rows.Count > 0)
 			{
 				// A single selected row is inverted from its own value; several rows all take the
 				// shared m_bChecked value, as the space bar does.
-				if (selected2.Rows.Count == 1)
+				if (selected.Rows.Count == 1)
 				{
-					Infragistics.Win.UltraWinGrid.UltraGridRow theOnlyRow = selected2.Rows[0];
+					Infragistics.Win.UltraWinGrid.UltraGridRow theOnlyRow = selected.Rows[0];
 					if (theOnlyRow != null)
 					{
 						bool bSelected = (bool)theOnlyRow.Cells[m_ds.T_LogFile.C_CheckedColumn.ColumnName].Value;
@@ -593,7 +584,7 @@ namespace SpeechExecLogTool.Forms
 				}
 				else
 				{
-					foreach (Infragistics.Win.UltraWinGrid.UltraGridRow row in selected2.Rows)
+					foreach (Infragistics.Win.UltraWinGrid.UltraGridRow row in selected.Rows)
 					{
 						if (row == null)
 							continue;
@@ -617,10 +608,10 @@ namespace SpeechExecLogTool.Forms
 				//keep track of the selected records for use later
 				m_lastSelectedRows.Clear();
 
-				Infragistics.Win.UltraWinGrid.Selected selected3 = griLogFiles.Selected;
-				if (selected3 != null && selected3.Rows.Count > 0)
+				Infragistics.Win.UltraWinGrid.Selected selected = griLogFiles.Selected;
+				if (selected != null && selected.Rows.Count > 0)
 				{
-					foreach (Infragistics.Win.UltraWinGrid.UltraGridRow row in selected3.Rows)
+					foreach (Infragistics.Win.UltraWinGrid.UltraGridRow row in selected.Rows)
 					{
 						if (row != null)
 							m_lastSelectedRows.Add(row);
@@ -746,8 +737,7 @@ namespace SpeechExecLogTool.Forms
 				sMSINFOPath = GetMSINFOFullPath();
 				if (File.Exists(sMSINFOPath) == false)
 					throw new FileNotFoundException(string.Format(
-							                                SELogToolStrings.
-								                                ERROR_MSINFO32_FILE_NOT_FOUND_0,
+							                                SELogToolStrings.ERROR_MSINFO32_FILE_NOT_FOUND_0,
 							                                sMSINFOPath));
 			}
 			catch(Exception ex)
