@@ -13,18 +13,15 @@ namespace SELogTool.DragonSettings.DragonOfflineBackup.Controls
         /// Set by Initialize. FormatGrid and the handlers below dereference it, so Initialize must
         /// run first.
         /// </summary>
-        private DSDRAGONOFFLINEBACKUP
-
-         _dsDragonOfflineBackup;
+        private DSDRAGONOFFLINEBACKUP _dsDragonOfflineBackup;
 
         public DragonOfflineBackupPerApplicationSettingsView()
         {
             InitializeComponent();
         }
 
-        // Provides data to the Perapp DragonOfflineBackup setings UXnot
-        public void Initialize(DSDRAGONOFFLINEBACKUP
-             dsDragonOfflineBackup)
+        // Provides data to the per-application DragonOfflineBackup settings view
+        public void Initialize(DSDRAGONOFFLINEBACKUP dsDragonOfflineBackup)
         {
             _dsDragonOfflineBackup = dsDragonOfflineBackup;
 
@@ -59,7 +56,7 @@ namespace SELogTool.DragonSettings.DragonOfflineBackup.Controls
             layout.GroupByBox.Hidden = true;
             layout.AutoFitStyle = Infragistics.Win.UltraWinGrid.AutoFitStyle.ResizeAllColumns;
 
-            var gridOverride = layout?.Override;
+            var gridOverride = layout.Override;
             if (gridOverride != null)
             {
                 gridOverride.SupportDataErrorInfo = Infragistics.Win.UltraWinGrid.SupportDataErrorInfo.RowsAndCells;
@@ -71,7 +68,7 @@ namespace SELogTool.DragonSettings.DragonOfflineBackup.Controls
             }
 
             //format layout bands
-            var bands = layout?.Bands;
+            var bands = layout.Bands;
             if (bands != null)
                 foreach (var band in bands)
                 {
@@ -137,9 +134,7 @@ namespace SELogTool.DragonSettings.DragonOfflineBackup.Controls
             // Reads Text rather than Value because CellChange fires while the checkbox is still
             // being edited, before the new value reaches the cell. If the text does not parse as a
             // boolean, for example on an empty cell, the days cell is left exactly as it was.
-            bool tryParse = bool.TryParse(row.Cells[_dsDragonOfflineBackup.T.BackupEnabledColumn.ColumnName].Text, out backupEnabled);
-
-            if (tryParse)
+            if (bool.TryParse(row.Cells[_dsDragonOfflineBackup.T.BackupEnabledColumn.ColumnName].Text, out backupEnabled))
             {
                 Infragistics.Win.UltraWinGrid.UltraGridCell cell = row.Cells[_dsDragonOfflineBackup.T.KeepBackupsForXDaysColumn.ColumnName];
                 if (backupEnabled)
