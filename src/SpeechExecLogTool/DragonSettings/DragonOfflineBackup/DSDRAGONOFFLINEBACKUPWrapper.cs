@@ -15,12 +15,12 @@ namespace SpeechExecLogTool.DragonSettings.DragonOfflineBackup
 
     public static DSDRAGONOFFLINEBACKUP LoadDataSet()
     {
-      var _dsDragonOfflineBackup = new DSDRAGONOFFLINEBACKUP();
+      var dsDragonOfflineBackup = new DSDRAGONOFFLINEBACKUP();
 
       foreach (var appType in Enum.GetValues(typeof(OfflineBackupAppType)))
       {
         int keepForXDays = 0;
-        bool keepBackufsEnabled = false;
+        bool keyMissingOrUnreadable = false;
 
         try
         {
@@ -28,8 +28,7 @@ namespace SpeechExecLogTool.DragonSettings.DragonOfflineBackup
           {
             if (keyLM != null)
             {
-              object val = null;
-              val = keyLM.GetValue(REGKEY_NAME_KEEP_PREVIOUS_RECOGNITION_JOBS_FOR_X_DAYS, null);
+              object val = keyLM.GetValue(REGKEY_NAME_KEEP_PREVIOUS_RECOGNITION_JOBS_FOR_X_DAYS, null);
               if (val != null)
               {
                 // Reaching the catch, e.g. when the value is not a DWORD, leaves the row disabled
@@ -39,23 +38,23 @@ namespace SpeechExecLogTool.DragonSettings.DragonOfflineBackup
             }
             else
             {
-              keepBackufsEnabled = true;
+              keyMissingOrUnreadable = true;
             }
           }
         }
         catch
         {
-          keepBackufsEnabled = true;
+          keyMissingOrUnreadable = true;
         }
 
 
         // A row is enabled only when the key exists and holds a positive day count: 7 gives (true,
         // 7), while a missing key or failed read gives (false, 0).
-        _dsDragonOfflineBackup.T.AddTRow(appType.ToString(), (!keepBackufsEnabled && (keepForXDays > 0)), keepForXDays);
+        dsDragonOfflineBackup.T.AddTRow(appType.ToString(), (!keyMissingOrUnreadable && (keepForXDays > 0)), keepForXDays);
 
       }
 
-      return _dsDragonOfflineBackup;
+      return dsDragonOfflineBackup;
     }
 
     public static void SaveToRegistry(string appType, int keepBackupsForXDays)
