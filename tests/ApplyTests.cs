@@ -16,7 +16,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Jobs 6, 7 and 13: Apply (its prompts, path corrections and validations), Disable all and
+    /// Apply (its prompts, path corrections and validations), Disable all and
     /// the hidden run write the log configuration, the registry and the driver INI files.
     /// </summary>
     public class ApplyTests
@@ -183,8 +183,8 @@ namespace Tests
         /// </summary>
         private static UltraGridRow Row(FrmSpeechExecLogToolMain form, string grid, string name)
         {
-            return ((UltraGrid)Env.Field(form, grid)).Rows.Cast<UltraGridRow>()
-                .SelectMany(r => new[] { r }.Concat(r.ChildBands[0].Rows.Cast<UltraGridRow>()))
+            return ((UltraGrid)Env.Field(form, grid)).Rows
+                .SelectMany(r => new[] { r }.Concat(r.ChildBands[0].Rows))
                 .Single(r => (string)r.Cells["C_ComponentName"].Value == name);
         }
 

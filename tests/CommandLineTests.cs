@@ -12,7 +12,7 @@ using Tool = SpeechExecLogTool.SpeechExecLogTool;
 namespace Tests
 {
     /// <summary>
-    /// Job 12: the command-line apply of the elevated instance, SetLogConfiguration's return codes,
+    /// The command-line apply of the elevated instance, SetLogConfiguration's return codes,
     /// and the path, log file and driver data set rules they rest on.
     /// </summary>
     public class CommandLineTests

@@ -15,8 +15,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Job 10: the Dragon offline-backup tab, its registry rules and `-dragonofflinebackup`;
-    /// job 11: `-licres` and the hidden Licensing tab.
+    /// The Dragon offline-backup tab, its registry rules and `-dragonofflinebackup`;
+    /// `-licres` and the hidden Licensing tab.
     /// </summary>
     public class DragonTests
     {
@@ -54,7 +54,7 @@ namespace Tests
                 {
                     Env.Call(form, "FrmSpeechExecLogToolMain_Load", null, EventArgs.Empty);
                     UltraComboEditor apps = (UltraComboEditor)Env.Field(form, "cbInstalledApplications");
-                    Assert.Equal(new object[] { "SEDict", "SEETrans" }, apps.Items.Cast<Infragistics.Win.ValueListItem>().Select(item => item.DataValue));
+                    Assert.Equal(new object[] { "SEDict", "SEETrans" }, apps.Items.Select(item => item.DataValue));
                 }
             });
         }

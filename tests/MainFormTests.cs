@@ -13,7 +13,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Jobs 1 (nothing installed), 2, 3, 4, 5, 8 and 14: the main window's handlers.
+    /// The main window's handlers.
     /// </summary>
     public class MainFormTests
     {
@@ -59,7 +59,7 @@ namespace Tests
                 using (FrmSpeechExecLogToolMain form = Load())
                 {
                     UltraComboEditor apps = (UltraComboEditor)Env.Field(form, "cbInstalledApplications");
-                    Assert.Equal(SELogToolStrings.TEXT_NO_SPEECHEXEC_INSTALLATION_FOUND, Assert.Single(apps.Items.Cast<ValueListItem>()).DataValue);
+                    Assert.Equal(SELogToolStrings.TEXT_NO_SPEECHEXEC_INSTALLATION_FOUND, Assert.Single(apps.Items).DataValue);
                     Assert.Equal(0, apps.SelectedIndex);
                     UltraTabControl tabs = (UltraTabControl)Env.Field(form, "ultraTabControl1");
                     Assert.Same(((UltraTabPageControl)Env.Field(form, "tabDriverComponents")).Tab, tabs.SelectedTab);

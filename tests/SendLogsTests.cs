@@ -17,7 +17,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Job 9: send log files (FrmSendLogs, the zip with FrmProgressWindow, FrmZipSender) and the
+    /// Send log files (FrmSendLogs, the zip with FrmProgressWindow, FrmZipSender) and the
     /// rules of FrmSendLogs: toggles, Send button, Add Dragon files, Collect MSInfo.
     /// </summary>
     public class SendLogsTests
@@ -28,7 +28,7 @@ namespace Tests
             Env.Reset();
             Ui.Clear();
             File.Delete(Env.ExplorerLog);
-            string zip = Path.Combine(Env.Root, "t3-logs.zip");
+            string zip = Path.Combine(Env.Root, "logs.zip");
             string[] listed = null, zipped = null;
             Exception error = null;
             Ui.Run(() =>
@@ -53,7 +53,7 @@ namespace Tests
                                     zipped = archive.Entries.Select(entry => entry.FullName).ToArray();
 
                                 // Cancel pressed while the zip waits on a pipe: no package
-                                string pipe = Path.Combine(Env.Root, "t3-pipe.log"), cancelled = Path.Combine(Env.Root, "t3-cancelled.zip");
+                                string pipe = Path.Combine(Env.Root, "pipe.log"), cancelled = Path.Combine(Env.Root, "cancelled.zip");
                                 System.Diagnostics.Process.Start("mkfifo", pipe).WaitForExit();
                                 Env.Call(form, "AddOnlyNewFilesToDS", (object)new[] { new LogFileInfo(pipe, ""), new LogFileInfo(zip, "") });
                                 Ui.OnDialog = progress =>

@@ -1,4 +1,3 @@
-using System.Linq;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using SpeechExecLogTool.Forms;
@@ -7,7 +6,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Job 1: the main window loads the installed applications, their components and the drivers.
+    /// The main window loads the installed applications, their components and the drivers.
     /// </summary>
     public class StartTests
     {
@@ -28,7 +27,7 @@ namespace Tests
                     Assert.Equal(2, se.Rows.Count);
                     Assert.Equal(2, se.Rows[0].ChildBands[0].Rows.Count);
                     UltraGrid drivers = (UltraGrid)Env.Field(form, "griDriverModules");
-                    Assert.Single(drivers.Rows.Cast<UltraGridRow>());
+                    Assert.Single(drivers.Rows);
                 }
             });
             Assert.Empty(Ui.Messages);
