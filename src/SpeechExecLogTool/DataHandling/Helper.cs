@@ -216,24 +216,6 @@ namespace SpeechExecLogTool.DataHandling {
         }
 
         /// <summary>
-        /// Clears the read-only attribute of a file.
-        /// </summary>
-        /// <returns>True, if the file exists and is no longer read-only; false otherwise</returns>
-        public static Boolean ClearReadOnlyFileAttribute(String path) {
-
-            try {
-                if (!FileExists(path))
-                    return false;
-
-                File.SetAttributes(path, File.GetAttributes(path) & ~FileAttributes.ReadOnly);
-                return true;
-            }
-            catch {
-                return false;
-            }
-        }
-
-        /// <summary>
         /// Gets the files of a folder (not of its subfolders) that match a wildcard.
         /// </summary>
         /// <returns>Full paths of the files; an empty array on any error</returns>

@@ -1125,7 +1125,7 @@ namespace SpeechExecLogTool.Forms {
                             break;
 
                         case ReturnCode.LogFilePathTooLong:
-                            ShowMessageBox(String.Format(SELogToolStrings.MESSAGE_TEXT_PATH_TOO_LONG),
+                            ShowMessageBox(SELogToolStrings.MESSAGE_TEXT_PATH_TOO_LONG,
                                 SELogToolStrings.TEXT_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                             break;
 
@@ -1229,8 +1229,6 @@ namespace SpeechExecLogTool.Forms {
 		/// <param name="sender">Sender</param>
 		/// <param name="e">Arguments</param>
 		private void btnSendLogFiles_Click(object sender, System.EventArgs e) {
-
-            String tmpUpdConfigFile = null;
 			
 			try {
 								
@@ -1263,16 +1261,6 @@ namespace SpeechExecLogTool.Forms {
 			finally {
 				
 				this.Cursor = Cursors.Default;
-				
-				try {
-					if (Helper.ClearReadOnlyFileAttribute(tmpUpdConfigFile)) {
-						File.Delete(tmpUpdConfigFile);
-					}
-				}
-				catch (Exception) {
-					
-					throw;
-				}
 			}
 		}
 		
