@@ -735,6 +735,8 @@ namespace Infragistics.Win.UltraWinGrid
             if (cell.Column.Style == ColumnStyle.Button ||
                 (cell.Column.Style == ColumnStyle.EditButton && e.X >= m_view.Columns[e.ColumnIndex].Width - ButtonWidth))
             {
+                // the value that the handler sets must not be overwritten by an open editor
+                m_view.EndEdit();
                 if (this.ClickCellButton != null)
                     this.ClickCellButton(this, new CellEventArgs(cell));
                 return;
@@ -1034,6 +1036,15 @@ namespace Infragistics.Win.UltraWinGrid
             /// </summary>
             public EditButtonCell() : this(null)
             {
+            }
+
+            /// <summary>
+            /// Keeps the button free of the editor.
+            /// </summary>
+            public override void PositionEditingControl(bool setLocation, bool setSize, Rectangle cellBounds, Rectangle cellClip, DataGridViewCellStyle cellStyle, bool singleVerticalBorderAdded, bool singleHorizontalBorderAdded, bool isFirstDisplayedColumn, bool isFirstDisplayedRow)
+            {
+                cellBounds.Width -= ButtonWidth + 1;
+                base.PositionEditingControl(setLocation, setSize, cellBounds, cellClip, cellStyle, singleVerticalBorderAdded, singleHorizontalBorderAdded, isFirstDisplayedColumn, isFirstDisplayedRow);
             }
 
             /// <summary>
